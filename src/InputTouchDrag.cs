@@ -118,12 +118,9 @@ public class InputTouchDrag : MonoBehaviour {
     UpdateVirtualAxes(_axisValue);
   }
 
-  /// <summary>
-  /// Assumes both axes are registered; an empty axis name leaves one null.
-  /// </summary>
   void UpdateVirtualAxes(Vector3 value) {
-    _horizontalVirtualAxis.Update(value.x);
-    _verticalVirtualAxis.Update(value.y);
+    _horizontalVirtualAxis?.Update(value.x);
+    _verticalVirtualAxis?.Update(value.y);
   }
 
   void On_InputController_DragStart(Vector3 clickPosition, bool isLongTap) {

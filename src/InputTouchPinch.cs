@@ -89,6 +89,6 @@ public class InputTouchPinch : MonoBehaviour {
   }
 
   void UpdateVirtualAxes(float value) {
-    _pinchVirtualAxis.Update(value);
+    _pinchVirtualAxis?.Update(value);
   }
 }

@@ -54,10 +54,10 @@ public class InputUI2Button : MonoBehaviour {
   }
 
   /// <summary>
-  /// Throws if called before Register() or after UnRegister(), since the axis is null then.
+  /// Does nothing before Register() or after UnRegister(), since the axis is null then.
   /// </summary>
   public void Reset() {
-    _verticalVirtualAxis.Update(0);
+    _verticalVirtualAxis?.Update(0);
   }
 
   void OnEnable() {

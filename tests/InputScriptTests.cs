@@ -64,6 +64,21 @@ public class InputScriptTests {
   }
 
   [Fact]
+  public void DragWithoutVerticalAxisStillDrivesMouseX() {
+    InputTouchDrag drag = new GameObject().AddComponent<InputTouchDrag>();
+    drag.enabled = false;
+    drag.VerticalAxisName = "";
+    drag.enabled = true;
+    Touches(new Vector2(960, 540));
+    drag.SendMessage("Update");
+    Touches(new Vector2(965.76f, 540));
+    drag.SendMessage("Update");
+    Assert.Equal(0.5f, CrossPlatformInputManager.GetAxis("Mouse X"), 3);
+    Assert.False(CrossPlatformInputManager.AxisExists("Mouse Y"));
+    drag.enabled = false;
+  }
+
+  [Fact]
   public void PinchDrivesScrollWheelWhileEnabled() {
     InputTouchPinch pinch = new GameObject().AddComponent<InputTouchPinch>();
     Touches(new Vector2(900, 540), new Vector2(1000, 540));
@@ -103,6 +118,18 @@ public class InputScriptTests {
     Pointer(buttons.BtNegative, true);
     Pointer(buttons.BtNegative, false);
     Assert.Equal(1f, CrossPlatformInputManager.GetAxis("Vertical"));
+    buttons.UnRegister();
+  }
+
+  [Fact]
+  public void ButtonsResetIsHarmlessBeforeRegisterAndZeroesAfter() {
+    InputUI2Button buttons = new GameObject().AddComponent<InputUI2Button>();
+    buttons.BtNegative = new GameObject().AddComponent<Button>();
+    buttons.Reset();
+    buttons.Register();
+    Pointer(buttons.BtNegative, true);
+    buttons.Reset();
+    Assert.Equal(0f, CrossPlatformInputManager.GetAxis("Vertical"));
     buttons.UnRegister();
   }
 
