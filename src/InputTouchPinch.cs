@@ -11,7 +11,7 @@ public class InputTouchPinch : MonoBehaviour {
   private float _axisValue;
   private float _pinchCurrent;
   private int _lastFrameTouchCount;
-  private bool _pinchging;
+  private bool _pinching;
 
   // config
   public string PinchAxisName = "Mouse ScrollWheel";
@@ -49,17 +49,17 @@ public class InputTouchPinch : MonoBehaviour {
     // Starts only on the frame the count becomes two; after that more than two fingers keep the
     // pinch going.
     if (Input.touchCount == 2 && _lastFrameTouchCount != Input.touchCount) {
-      _pinchging = true;
+      _pinching = true;
       _pinchCurrent = Vector3.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position);
       OnPinchStart();
     }
 
-    if (_pinchging) {
+    if (_pinching) {
       if (Input.touchCount > 1) {
         OnPinchUpdate(Vector3.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position));
       }
       else {
-        _pinchging = false;
+        _pinching = false;
         OnPinchEnd();
       }
     }
