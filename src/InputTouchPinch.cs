@@ -74,7 +74,7 @@ public class InputTouchPinch : MonoBehaviour {
   /// Full deflection at a spread change of 1% of screen height; e.g. 1080 high gives ±10.8 pixels.
   /// </summary>
   void OnPinchUpdate(float current) {
-    float delta = (Screen.height * TouchRangeOfScreen) * 1;
+    float delta = Screen.height * TouchRangeOfScreen;
     float t = Mathf.InverseLerp(-delta, delta, current - _pinchCurrent);
     _axisValue = Mathf.Lerp(-1, 1, t);
 
